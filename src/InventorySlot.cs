@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty component with no data or behaviour.
+/// </summary>
+public class InventorySlot : MonoBehaviour
+{
+   
+}
