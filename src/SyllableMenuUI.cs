@@ -13,6 +13,8 @@ public class SyllableMenuUI : MonoBehaviour
 
     public void ToggleSyllableMenuUI()
     {
+        state = !state;
+        syllableMenuUI.SetActive(state);
     }
 
 
