@@ -72,8 +72,8 @@ public class JobTests : IDisposable
         Assert.True(On("Syllables"));
         Assert.Contains("Slot5: la", Play("press ga", "press to", "press ma", "press la"));
         Assert.Equal("cagatomala", SyllableButton.ActivePhrase);
-        var output = Play("press sa");
-        Assert.DoesNotContain("  ", output);
+        // The example indents each state line that an action changed: a sixth press changes none.
+        Assert.DoesNotContain("  ", Play("press sa"));
         Assert.Equal("cagatomala", SyllableButton.ActivePhrase);
     }
 
