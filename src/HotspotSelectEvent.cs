@@ -71,7 +71,7 @@ public class HotspotSelectEvent : MonoBehaviour
         if (menu.title == "Interaction")
         {
             Debug.Log("Hello");
-            Interactable.activeInteractable = hotspot.GetComponent<Interactable>();
+            Interactable.activeInteractable = hotspot.GetComponentInParent<Interactable>() != null ? hotspot.GetComponentInParent<Interactable>() : hotspot.GetComponentInChildren<Interactable>();
 
            
 

@@ -48,7 +48,7 @@ public class LearnWords : MonoBehaviour
                 {
                     word += allWordsHeard[i];
                 }
-                else
+                else if (word != null)
                 {
                     // The list is never cleared, so later calls append again; Check skips anything
                     // already in Book.
@@ -64,7 +64,7 @@ public class LearnWords : MonoBehaviour
             {
                 syllable += allSyllablesHeard[i];
             }
-            else
+            else if (syllable != null)
             {
                 // Each syllable runs the asset twice: once with the syllable and once with its
                 // uppercase first letter, so "ma" lights "ma" and then "M".

@@ -39,6 +39,9 @@ public class JobTests : IDisposable
         Assert.Null(SyllableButton.ActivePhrase);
         Assert.False(On("Interaction"));
         Assert.True(On("Sillabary"));
+
+        GameObject.Find("Switch").AddComponent<Interactable>().interactions = new Interactable.Interaction[0];
+        Assert.Contains("Slot1: ca", Play("click Lamp", "press ca"));
     }
 
     [Fact]
@@ -121,6 +124,9 @@ public class JobTests : IDisposable
         Play("words ca to", "learn 1");
         Assert.Equal(1, Var("XPToAdd").IntegerValue);
         Assert.Equal(3, Var("XPAcumulada").IntegerValue);
+
+        Play("words  ma  la", "syllables", "learn 1");
+        Assert.Equal(2, Var("XPToAdd").IntegerValue);
     }
 
     [Fact]
