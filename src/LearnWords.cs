@@ -82,13 +82,13 @@ public class LearnWords : MonoBehaviour
     }
 
 
-    public void Check(int Page)
+    public void Check(int page)
     {
         // Reset so XPToAdd holds only this call's gain, while XPAcumulada keeps the running total.
         XPToAdd.IntegerValue = 0;
         Parse();
         // A page other than 1 to 3 keeps whatever dictPage held before.
-        switch (Page)
+        switch (page)
         {
             case 1:
                 dictPage = AC.GlobalVariables.GetVariable("DictionaryPage1");
@@ -100,26 +100,26 @@ public class LearnWords : MonoBehaviour
                 dictPage = AC.GlobalVariables.GetVariable("DictionaryPage3");
                 break;
         }
-        bool IsEnabled = false;
-        foreach (string c in wordsHeard)
+        bool isInBook = false;
+        foreach (string heardWord in wordsHeard)
         {
-            IsEnabled = false;
-            foreach (string d in Book)
+            isInBook = false;
+            foreach (string bookWord in Book)
             {
-                if (c == d)
+                if (heardWord == bookWord)
                 {
-                    IsEnabled = true;
+                    isInBook = true;
                 }
             }
             // A word that is added here is in Book for the rest of the loop, so "ca sa ca" with an
             // empty Book gives 2 XP, not 3.
-            if (IsEnabled == false)
+            if (isInBook == false)
             {
                 XPToAdd.IntegerValue += 1;
                 XPAcumulada.IntegerValue += 1;
-                Book.Add(c);
+                Book.Add(heardWord);
                 LearnedSomething.BooleanValue = true;
-                dictPage.TextValue = dictPage.TextValue + c + "\n";
+                dictPage.TextValue = dictPage.TextValue + heardWord + "\n";
             }
                
         }
