@@ -42,7 +42,7 @@ public class LearnWords : MonoBehaviour
         // The trailing space makes the last token get flushed in the else branch, just like the
         // ones before it.
         allWordsHeard = wordsHeardVar.TextValue + " ";
-        for(int i = 0; i < allWordsHeard.ToCharArray().Length; i++) 
+        for(int i = 0; i < allWordsHeard.Length; i++) 
         {
                 if (!string.Equals(allWordsHeard[i].ToString(), " "))
                 {
@@ -58,7 +58,7 @@ public class LearnWords : MonoBehaviour
                 }
         }
         allSyllablesHeard = syllablesHeardVar.TextValue + " ";
-        for (int i = 0; i < allSyllablesHeard.ToCharArray().Length; i++)
+        for (int i = 0; i < allSyllablesHeard.Length; i++)
         {
             if (!string.Equals(allSyllablesHeard[i].ToString(), " "))
             {
