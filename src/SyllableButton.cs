@@ -72,10 +72,10 @@ public class SyllableButton : MonoBehaviour
             // third syllable goes to slots[2].
             img = slots[syllables.Count - 1].GetComponent<Image>();
             img.sprite = thisSprite;
-            Color tempColor1 = img.color;
+            Color slotColor = img.color;
             // Full alpha shows the slot with this button's sprite.
-            tempColor1.a = 1f;
-            img.color = tempColor1;
+            slotColor.a = 1f;
+            img.color = slotColor;
         }
         else
         {
