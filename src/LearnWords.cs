@@ -44,7 +44,7 @@ public class LearnWords : MonoBehaviour
         allWordsHeard = wordsHeardVar.TextValue + " ";
         for(int i = 0; i < allWordsHeard.Length; i++) 
         {
-                if (!string.Equals(allWordsHeard[i].ToString(), " "))
+                if (allWordsHeard[i] != ' ')
                 {
                     word += allWordsHeard[i];
                 }
@@ -60,7 +60,7 @@ public class LearnWords : MonoBehaviour
         allSyllablesHeard = syllablesHeardVar.TextValue + " ";
         for (int i = 0; i < allSyllablesHeard.Length; i++)
         {
-            if (!string.Equals(allSyllablesHeard[i].ToString(), " "))
+            if (allSyllablesHeard[i] != ' ')
             {
                 syllable += allSyllablesHeard[i];
             }
